@@ -60,6 +60,7 @@ namespace UnityEngine {
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 		public Component GetComponent(Type type) { return components.Find(type.IsInstanceOfType); }
 		public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
+		public Component[] GetComponents(Type type) { return components.Where(type.IsInstanceOfType).ToArray(); }
 		public T GetComponentInChildren<T>() {
 			var found = GetComponent<T>();
 			foreach (var child in transform.children) if (found == null) found = child.gameObject.GetComponentInChildren<T>();
@@ -195,8 +196,11 @@ namespace UnityEngine {
 	}
 
 	public static class PlayerPrefs {
-		public static string file; // where the host keeps the prefs, as key=value lines; none: memory only
+		static string path;
 		static Dictionary<string, string> values;
+
+		// Where the host keeps the prefs, as key=value lines (none: memory only); read anew when set.
+		public static string file { get { return path; } set { path = value; values = null; } }
 
 		static Dictionary<string, string> Values {
 			get {
@@ -222,7 +226,6 @@ namespace UnityEngine {
 			string s;
 			return Values.TryGetValue(key, out s) ? s : defaultValue;
 		}
-		public static void DeleteAll() { Values.Clear(); Save(); }
 	}
 
 	public static class Resources {
