@@ -24,9 +24,14 @@ namespace UnityEngine {
 			foreach (var child in go.transform.children.ToArray()) Destroy(child.gameObject);
 		}
 
-		// Calls a script's method by name, of any visibility; like Unity, an exception is logged.
+		// A script's method by name, of any visibility.
+		internal static MethodInfo Method(object target, string method) {
+			return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+		}
+
+		// Calls a script's method by name; like Unity, an exception is logged.
 		internal static bool Call(object target, string method, params object[] args) {
-			var m = target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			var m = Method(target, method);
 			if (m == null || m.GetParameters().Length != args.Length) return false;
 			try { m.Invoke(target, args); } catch (TargetInvocationException e) { Console.Error.WriteLine(e.InnerException); }
 			return true;
@@ -93,7 +98,7 @@ namespace UnityEngine {
 		internal static List<KeyValuePair<MonoBehaviour, IEnumerator>> coroutines = new List<KeyValuePair<MonoBehaviour, IEnumerator>>();
 
 		public void StartCoroutine(string methodName) {
-			var routine = (IEnumerator)GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(this, null);
+			var routine = (IEnumerator)Method(this, methodName).Invoke(this, null);
 			if (routine.MoveNext()) coroutines.Add(new KeyValuePair<MonoBehaviour, IEnumerator>(this, routine));
 		}
 	}
@@ -207,8 +212,8 @@ namespace UnityEngine {
 				if (values == null) {
 					values = new Dictionary<string, string>();
 					if (file != null && File.Exists(file))
-						foreach (var line in File.ReadAllLines(file).Where(l => l.Contains('=')))
-							values[line.Substring(0, line.IndexOf('=')).Trim()] = line.Substring(line.IndexOf('=') + 1).Trim();
+						foreach (var pair in File.ReadAllLines(file).Select(l => l.Split('=', 2)).Where(kv => kv.Length == 2))
+							values[pair[0].Trim()] = pair[1].Trim();
 				}
 				return values;
 			}
