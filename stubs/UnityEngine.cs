@@ -157,7 +157,7 @@ namespace UnityEngine {
 		public static float GetAxis(string axisName) { float v; return axes.TryGetValue(axisName, out v) ? v : 0f; }
 	}
 
-	public enum RuntimePlatform { LinuxPlayer, Android }
+	public enum RuntimePlatform { LinuxPlayer, Android, IPhonePlayer }
 
 	public class AsyncOperation {
 		public float progress;
@@ -167,6 +167,7 @@ namespace UnityEngine {
 
 	public static class Application {
 		public static RuntimePlatform platform = RuntimePlatform.LinuxPlayer;
+		public static bool isMobilePlatform { get { return platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer; } }
 		public static Action[] scenes = new Action[0]; // the scene builders, by build index
 		static AsyncOperation loading;
 

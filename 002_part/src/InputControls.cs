@@ -69,7 +69,7 @@ public class InputControls : MonoBehaviour {
 			}
 		}
 		//check for key input - if we dont send any mobile input
-		if(Application.platform!=RuntimePlatform.Android) {
+		if(!Application.isMobilePlatform) {
 			Constants.steeringInput = Mathf.Clamp(Input.GetAxis("Horizontal"), -1f, 1f);
 			Constants.accelInput = Mathf.Clamp(Input.GetAxis("Vertical"), -1f, 1f);
 		}
