@@ -4,9 +4,9 @@ public class GameManager : MonoBehaviour {
 
 	// Use this for initialization
 	void Awake(){ //called only when the scene is loaded
-		// Runs in Awake so the bus exists before Start, where SetTractorPosition and other scripts
+		// Runs in Awake so the bus exists before Start, where SetVehiclePosition and other scripts
 		// look it up by the "Player" tag.
-		InitializeVahicle ();
+		InitializeVehicle ();
 	}
 	void Start () {
 		
@@ -25,7 +25,7 @@ public class GameManager : MonoBehaviour {
 		// The level is placed before the bus is moved, and the rate prompt and ads come after the
 		// scene is set up.
 		InitializeLevel ();
-		SetTractorPosition ();
+		SetVehiclePosition ();
 		CheckForRateUs ();
 		AdsManager.LoadAllAds ();
 	}
@@ -41,7 +41,7 @@ public class GameManager : MonoBehaviour {
 		Instantiate(Resources.Load("Levels/Level0"+PlayerPrefs.GetInt("CurrentLevel",0))); //based on the currentlevel the corresponding level will be instantiated 
 	}
 	
-	void InitializeVahicle() {
+	void InitializeVehicle() {
 		// Even level numbers get the orange bus and odd ones the blue bus, so level 0 and level 2
 		// both use orange.
 		if (PlayerPrefs.GetInt ("CurrentLevel", 0) % 2 == 0) {
@@ -50,8 +50,8 @@ public class GameManager : MonoBehaviour {
 			Instantiate (Resources.Load ("Trucks/Bus-Blue"));
 		}
 	}
-	//set the position of the tractor based on its prefered location
-	void SetTractorPosition() {
+	//set the position of the bus based on its preferred location
+	void SetVehiclePosition() {
 		// Each case gives one level's start position and heading. A level number with no case,
 		// such as 0 or anything above 20, leaves the bus where its prefab put it.
 		switch (PlayerPrefs.GetInt("CurrentLevel", 0)) {
