@@ -9,7 +9,7 @@ public class CarMain : MonoBehaviour{
 	/// m_Car is the car that receives input; Car stays the car found in Start.
 	/// </summary>
 	private CarControl m_Car;
-	private float GEARSPEEDMIN = (float)0.2;
+	private float GEARSPEEDMIN = 0.2f;
 	
 	// Use this function to retrieve the selected car
 	public virtual CarControl getSelectedCar (){
@@ -39,9 +39,9 @@ public class CarMain : MonoBehaviour{
 	public virtual void  SendInput ( CarControl Car  ){
 		// Runs every frame, overwriting the car's inputs with the shared values.
 		Car.gearInput = (int)Constants.gearInput;
-		Car.motorInput = (float)Constants.accelInput;
-		Car.steerInput = (float)Constants.steeringInput;
-		Car.handbrakeInput = (float)Constants.brakeInput;
+		Car.motorInput = Constants.accelInput;
+		Car.steerInput = Constants.steeringInput;
+		Car.handbrakeInput = Constants.brakeInput;
 	}
 	
 	public virtual void  Main (){
