@@ -41,7 +41,7 @@ public class InputControls : MonoBehaviour {
                 // Each tap flips between forward (1) and reverse (-1), and the button art is
                 // updated to match.
                 Constants.gearInput = -1f;
-                ChangeGearButtonTextures();//pui
+                ChangeGearButtonTextures();
             }else{
                 Constants.gearInput = 1f;
                 ChangeGearButtonTextures();
@@ -85,10 +85,10 @@ public class InputControls : MonoBehaviour {
 			rightBrakeLight.enabled = false;
 		}
 	}
-	//change the gear button artwork pui after controls were updated 
+	//change the gear button artwork after controls were updated 
 	void ChangeGearButtonTextures() {
 		if (Constants.gearInput == 1f) {
-				//change the sprite name of uisprite gameobjx`ect 
+				//change the sprite name of uisprite gameobject 
 				gameObject.GetComponentInChildren<UISprite> ().spriteName = "gearup";
 				//change the normal sprite art work of the ui button to gearup
 				gameObject.GetComponent<UIImageButton> ().normalSprite = "gearup";
